@@ -9,7 +9,7 @@ using DD.FM.Architecture;
 
 namespace ATV31Protection
 {
-    using ATV31ProtectionUtilities;
+    using static ATV31ProtectionUtilities;
 
     public partial class ProtectionDeletePasswordDlg : PSDialogBoxStandard
     {
