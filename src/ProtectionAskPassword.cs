@@ -195,7 +195,7 @@ namespace ATV31Protection
                     // Only the first matching key is used; the loop stops there.
                     if (s.EndsWith("31"))
                     {
-                        _DrviveName = "DriveAtv31";
+                        _DriveName = "DriveAtv31";
                         break;
                     }
                 }
@@ -218,7 +218,7 @@ namespace ATV31Protection
         /// Default used when no sub-device key ends with "31", and also when the device brick, its
         /// parent or its sub-device list is missing or empty.
         /// </summary>
-        string _DrviveName = "DriveAtv312";
+        string _DriveName = "DriveAtv312";
 
 #endregion
     };
