@@ -45,7 +45,7 @@ namespace ATV31Protection
 
         public static ResultDlg ShowModal(IKernel kernel)
         {
-            ResultDlg modalResult = new ResultDlg();
+            ResultDlg result = new ResultDlg();
 
             try
             {
@@ -55,13 +55,13 @@ namespace ATV31Protection
 
                 if (null != functionManager)
                 {
-                    object[] __output = functionManager.DisplayComplexDialogBox(cProtectionAskPasswordDlg);
+                    object[] dialogResult = functionManager.DisplayComplexDialogBox(cProtectionAskPasswordDlg);
 
-                    if ((null != __output) && (0 < __output.Length))
+                    if ((null != dialogResult) && (0 < dialogResult.Length))
                     {
                         // The cast with "as" gives null when the output is not a ResultDlg, so
                         // callers must check the result for null.
-                        modalResult = __output[0] as ResultDlg;
+                        result = dialogResult[0] as ResultDlg;
                     }
                 }
             }
@@ -69,10 +69,10 @@ namespace ATV31Protection
             {
                 // Any exception while showing the dialog is reported as mrError, and the caller
                 // handles that like a cancel.
-                modalResult.modalResult = ModalResult.mrError;
+                result.modalResult = ModalResult.mrError;
             }
 
-            return modalResult;
+            return result;
         }
 
         public ProtectionAskPasswordDlg()

@@ -51,7 +51,7 @@ namespace ATV31Protection
 
         public static ResultDlg ShowModal(IKernel kernel)
         {
-            ResultDlg modalResult = new ResultDlg();
+            ResultDlg result = new ResultDlg();
 
             try
             {
@@ -59,23 +59,22 @@ namespace ATV31Protection
 
                 if (null != functionManager)
                 {
-                    object[] __output;
-                    __output = functionManager.DisplayComplexDialogBox(cProtectionCreatePasswordDlg);
+                    object[] dialogResult = functionManager.DisplayComplexDialogBox(cProtectionCreatePasswordDlg);
 
-                    if ((null != __output) && (0 < __output.Length))
+                    if ((null != dialogResult) && (0 < dialogResult.Length))
                     {
                         // The cast with "as" gives null for an unexpected output type;
                         // ExecuteFunction checks the result for null.
-                        modalResult = __output[0] as ResultDlg;
+                        result = dialogResult[0] as ResultDlg;
                     }
                 }
             }
             catch (Exception)
             {
-                modalResult.modalResult = ModalResult.mrError;
+                result.modalResult = ModalResult.mrError;
             }
 
-            return modalResult;
+            return result;
         }
         
         public ProtectionCreatePasswordDlg()
