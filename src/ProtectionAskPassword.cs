@@ -43,7 +43,7 @@ namespace ATV31Protection
         public const ushort PROTECTION_ACTION_CONNECT_DEVICE = 3;
 
         public ProtectionAskPassword(IDeviceBrick serviceOwner)
-            : base(DEVICE_SERVICE_ID, (IServiceOwner)serviceOwner)
+            : base(DEVICE_SERVICE_ID, serviceOwner)
         {
             m_DeviceBrick = serviceOwner;
             SetCurrentDriveInformation();

@@ -42,7 +42,7 @@ namespace ATV31Protection
                 // returned and no dialog is shown.
                 if (functionManagerBrick != null)
                 {
-                    object[] dialogResult = functionManagerBrick.DisplayComplexDialogBox(cProtectionDeletePasswordDlg, new object[0]);
+                    object[] dialogResult = functionManagerBrick.DisplayComplexDialogBox(cProtectionDeletePasswordDlg);
 
                     // Only the first returned element is read. If it is not a ResultDlg, the "as"
                     // cast makes result null, and callers get null rather than an mrNone result.
@@ -81,7 +81,7 @@ namespace ATV31Protection
             
             result.modalResult = ModalResult.mrOk;
             result.password = mtbPassword.Text;
-            ((object[])this.Result)[0] = result;
+            this.Result[0] = result;
 
             return true;
         }
@@ -91,7 +91,7 @@ namespace ATV31Protection
             ResultDlg result = new ResultDlg();
 
             result.modalResult = ModalResult.mrCancel;
-            ((object[])this.Result)[0] = result;
+            this.Result[0] = result;
         }
 
         protected void CheckPassword()
