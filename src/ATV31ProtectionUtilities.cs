@@ -21,9 +21,8 @@ namespace ATV31Protection
             protected override void OnKeyPress(KeyPressEventArgs e)
             {
                 base.OnKeyPress(e);
-                // Setting Handled drops the character; 0x08 is backspace, kept so the user can
-                // erase.
-                if (!Char.IsDigit(e.KeyChar) && e.KeyChar != 0x08)
+                // Setting Handled drops the character; backspace is kept so the user can erase.
+                if (!Char.IsDigit(e.KeyChar) && e.KeyChar != (char)Keys.Back)
                     e.Handled = true;
             }
         }

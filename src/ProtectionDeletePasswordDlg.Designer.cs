@@ -52,13 +52,13 @@ namespace ATV31Protection
             this.Name = "ProtectionDeletePasswordDlg";
             this.PSBackColor.AttributeName = "";
             this.PSBackColor.AttributeType = "";
-            this.PSBackColor.Operation = default(OperationValue);
+            this.PSBackColor.Operation = OperationValue.None;
             this.PSVisible.AttributeName = "";
             this.PSVisible.AttributeType = "";
-            this.PSVisible.Operation = default(OperationValue);
+            this.PSVisible.Operation = OperationValue.None;
             this.PSWidgetIdentifer.AttributeName = "";
             this.PSWidgetIdentifer.AttributeType = "";
-            this.PSWidgetIdentifer.Operation = default(OperationValue);
+            this.PSWidgetIdentifer.Operation = OperationValue.None;
             this.Title = "Protection: Remove password";
             this.Controls.SetChildIndex(this.mtbPassword, 0);
             this.Controls.SetChildIndex(this.lblPassword, 0);
