@@ -198,7 +198,6 @@ namespace ATV31Protection
             {
                 case DialogBoxResult.Ok:
                     {
-                        bCloseDialog = true;
                         bCloseDialog = ValidateDialog();
                         if (!bCloseDialog)
                         {
